@@ -1,0 +1,7 @@
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight
+    }
+}

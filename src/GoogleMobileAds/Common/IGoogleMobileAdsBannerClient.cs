@@ -1,0 +1,18 @@
+#region
+using GoogleMobileAds.Api;
+#endregion
+
+namespace GoogleMobileAds.Common {
+    internal interface IGoogleMobileAdsBannerClient {
+        void CreateBannerView(string adUnitId, AdSize adSize,
+                              AdPosition position);
+
+        void LoadAd(AdRequest request);
+
+        void ShowBannerView();
+
+        void HideBannerView();
+
+        void DestroyBannerView();
+    }
+}
