@@ -126,6 +126,10 @@ public class gameEngine2 : MonoBehaviour {
 
 
 		StartCoroutine(BlinkText());
+		StartCoroutine(BlinkStars());
+		if (firstGame._music==0){
+			AudioSource.PlayClipAtPoint(_musicSound, transform.position);
+		}
 	}
 	
 	//LEVEL UP SONRASI CALISMAYACAK
@@ -728,6 +732,7 @@ public class gameEngine2 : MonoBehaviour {
 	string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 
 	bannerViewTop = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+	bannerViewTop.AdLoaded += HandleAdLoaded;
 	bannerViewTop.LoadAd(new AdRequest.Builder().Build());
 	bannerViewTop.Show();
 	}
