@@ -66,16 +66,18 @@ public class GameplayTests : Play {
 	public void ClockCountsDownAndBlinksTheTextsAndStars() {
 		Run("gameplay", "wait 0.5");
 		Assert.Equal(("01:30", "60", "1"), (Text("TimeText"), Text("AwayScoreText"), Text("LevelScoreText")));
-		string[] bonus = { Text("BonusText"), Then("wait 0.5") == "" ? Text("BonusText") : null };
-		Assert.Equal(new[] { "", "bonus" }, bonus.OrderBy(t => t));
+		string bonus = Text("BonusText");
+		Then("wait 0.5");
+		Assert.Equal(new[] { "", "bonus" }, new[] { bonus, Text("BonusText") }.OrderBy(t => t));
 		int star = YellowStar();
 		Then("wait 0.4");
 		Assert.Equal(star % 8 + 1, YellowStar());
 
 		Then("wait 86.2");
-		string[] time = { Text("TimeText"), Then("wait 0.5") == "" ? Text("TimeText") : null };
-		Assert.Contains("", time);
-		Assert.Contains(time, t => t.StartsWith("00:0"));
+		string time = Text("TimeText");
+		Then("wait 0.5");
+		Assert.Contains("", new[] { time, Text("TimeText") });
+		Assert.Contains(new[] { time, Text("TimeText") }, t => t.StartsWith("00:0"));
 		Assert.Equal(0, Position("Basket").x); // still at level 1
 	}
 
