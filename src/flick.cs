@@ -215,6 +215,7 @@ public class flick : MonoBehaviour {
 
 		}else{
 			_ballState = BALL_STATE.WAIT;
+			_curvePoint = Vector3.zero;
 		}
 		
 	}
@@ -231,6 +232,7 @@ public class flick : MonoBehaviour {
 	
 	void StartGameAgain(){
 
+		UnForce();
 		_ball.transform.position = _ballPosition.transform.position;
 		
 		_rPin = (GameObject)Instantiate(_pin,_pinPosition.transform.position,transform.rotation);

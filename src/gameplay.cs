@@ -75,6 +75,8 @@ public class gameplay : MonoBehaviour {
 	void decideSwipe(){
 		Vector3 _lastPos = Input.mousePosition;
 		print("last position =>"+_lastPos);
+		_powerUp = 0;
+		_powerSide = 0;
 		
 		//up power
 		Vector3 _up = new Vector3(0,_lastPos.y,0) - new Vector3(0,_startPos.y,0);

@@ -60,6 +60,8 @@ public class touchFollow : MonoBehaviour {
     void decideSwipe() {
 
         Vector3 _touch = Input.mousePosition;
+        _powerUp = 0;
+        _powerSide = 0;
         float swipeDistY = (new Vector3(0, _touch.y, 0) - new Vector3(0, _startPos.y, 0)).magnitude;
 
         // swipe up detection
@@ -187,6 +189,7 @@ public class touchFollow : MonoBehaviour {
             Vector3 _forceVec = Vector3.zero;
             _forceVec += Vector3.up * _powerUp * x;
             _forceVec += Vector3.forward * _powerUp * y * -1f;
+            _forceVec += Vector3.right * _powerSide;
             
             _currentBall.GetComponent<Rigidbody>().AddForce(_forceVec);
             _currentBall = null;

@@ -12,7 +12,12 @@ public class ThrowTests : Play {
 		Assert.Equal(new Vector3(400, 400, 100), Camera.main.WorldToScreenPoint(Position("ball_1")));
 		string output = Then("release", "wait 0.02");
 		Assert.Contains("FORWARD => 120\nSIDE => 50", output);
+		Assert.Equal(50 * 0.02f, Ball("ball_1").velocity.x, 2);
 		Assert.Equal(-120 * 70 * 0.02f, Ball("ball_1").velocity.z, 2);
+
+		// a swipe beside the ball, then the ball let go unmoved: no power is left over
+		output = Run("practice", "wait 1", "add touchFollow", "press 0 0", "drag 100 300", "release", "press 240 161", "release", "wait 0.02");
+		Assert.Contains("FORWARD => 0\nSIDE => 0", output);
 	}
 
 	[Fact]
@@ -20,6 +25,9 @@ public class ThrowTests : Play {
 		string output = Run("practice", "wait 1", "add gameplay", "press 240 161", "drag 240 420", "drag 240 410 2", "drag 460 560", "release", "wait 0.02");
 		Assert.Contains("FORWARD => 150\nSIDE => 150", output);
 		Assert.Equal(new Vector3(150 * 0.02f, 150 * 60 * 0.02f - 9.81f * 0.02f, -150 * 40 * 0.02f), Ball("ball_1").velocity);
+
+		output = Run("practice", "wait 1", "add gameplay", "press 0 0", "drag 100 300", "release", "press 240 161", "release", "wait 0.02");
+		Assert.Contains("FORWARD => 0\nSIDE => 0", output);
 	}
 
 	[Fact]
@@ -34,15 +42,15 @@ public class ThrowTests : Play {
 	public void FlickKicksALongSwipeBentByTheCurveAndRestarts() {
 		Run("flick", "press 240 100", "drag 260 105", "release");
 		Assert.Equal(0, Ball("ball").velocity.z); // too short
-		Then("key A", "press 240 100", "drag 300 150 2", "drag 260 400", "release");
+		Then("press 240 100", "drag 300 150 2", "drag 260 400", "release");
 		Assert.Equal(193.33f, Ball("ball").velocity.x, 2); // (20 px to the right + 28.33 px of curve) × 4
 		Assert.Equal(2400, Ball("ball").velocity.z);
 
 		Then("press 0 0", "release");
 		Assert.Equal(Position("ballPosition"), Position("ball"));
-		Assert.Equal(3, Engine.objects.Count(o => o.name == "pin"));
+		Assert.Equal(Vector3.zero, Ball("ball").velocity);
 		Then("key A", "touches 2");
-		Assert.Equal(5, Engine.objects.Count(o => o.name == "pin"));
+		Assert.Equal(1, Engine.objects.Count(o => o.name == "pin"));
 	}
 
 	[Fact]
