@@ -113,7 +113,7 @@ public class gameEngine2 : MonoBehaviour {
 
 		_pauseButton 	= GameObject.Find("PauseButton");
 		_playButton 	= GameObject.Find("PlayButton");
-		_nextLevelButton = (Button)GameObject.Find("ButtonPlay").GetComponent<Button>();
+		_nextLevelButton = GameObject.Find("ButtonPlay").GetComponent<Button>();
 		
 		_panel			= GameObject.Find("PanelObject");
 

@@ -1,6 +1,4 @@
-#region
 using GoogleMobileAds.Api;
-#endregion
 
 namespace GoogleMobileAds.Common {
     internal interface IGoogleMobileAdsBannerClient {
