@@ -269,7 +269,7 @@ public class gameEngine : MonoBehaviour
 						Debug.Log ("SIDE => " + _powerSide);
 
 						float _convertUp = 60;
-						float _convertSide = 40;
+						float _convertForward = 40;
 						float _convertDistance = 100;
 			
 			
@@ -280,7 +280,7 @@ public class gameEngine : MonoBehaviour
 						Vector3 _vector = Vector3.zero;
 
 						_vector += Vector3.up * _powerUp  * _convertUp;
-						_vector += Vector3.forward * _powerUp  * _convertSide * -1;
+						_vector += Vector3.forward * _powerUp  * _convertForward * -1;
 						_vector += Vector3.right * _powerSide ;
 			
 			
@@ -301,8 +301,8 @@ public class gameEngine : MonoBehaviour
 			Debug.Log ("SIDE => " + _powerSide);
 			
 			float _convertUp = 60;
-			float _convertSide = 40;
-			float _convertDistance = 10;
+			float _convertForward = 40;
+			float _convertSide = 10;
 			
 			
 			_currentBall.GetComponent<Rigidbody>().isKinematic = false;
@@ -312,8 +312,8 @@ public class gameEngine : MonoBehaviour
 			Vector3 _vector = Vector3.zero;
 
 			_vector += Vector3.up * _powerUp  * _convertUp;
-			_vector += Vector3.forward * _powerUp  * _convertSide ;
-			_vector += Vector3.right * _powerSide * _convertDistance;
+			_vector += Vector3.forward * _powerUp  * _convertForward ;
+			_vector += Vector3.right * _powerSide * _convertSide;
 			
 			
 			_currentBall.GetComponent<Rigidbody>().AddForce (_vector);

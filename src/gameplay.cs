@@ -176,15 +176,15 @@ public class gameplay : MonoBehaviour {
 			print("FORWARD => "+_powerUp);
 			print("SIDE => "+_powerSide);
 
-			float _x = 60f;
-			float _y = 40f;
-			float _forward = 100f;	//powerUpAndForward
+			float _convertUp = 60f;
+			float _convertForward = 40f;
+			float _convertDistance = 100f;	//powerUpAndForward
 			
 			_currentBall.GetComponent<Rigidbody>().isKinematic = false;
 			unForce();
 			Vector3 _dir = Vector3.zero;
-			_dir += Vector3.up * _powerUp * _x;
-			_dir += Vector3.forward * _powerUp * _y  * -1;
+			_dir += Vector3.up * _powerUp * _convertUp;
+			_dir += Vector3.forward * _powerUp * _convertForward  * -1;
 			_dir += Vector3.right * _powerSide;
 
 			_currentBall.GetComponent<Rigidbody>().AddForce(_dir);

@@ -180,15 +180,15 @@ public class touchFollow : MonoBehaviour {
             Debug.Log("SIDE => " + _powerSide);
 
             // magic number
-            float x = 100f;
-            float y = 70f;
-            float z = 100f;
+            float _convertUp = 100f;
+            float _convertForward = 70f;
+            float _convertDistance = 100f;
 
             _currentBall.GetComponent<Rigidbody>().isKinematic = false;
             unForce();
             Vector3 _forceVec = Vector3.zero;
-            _forceVec += Vector3.up * _powerUp * x;
-            _forceVec += Vector3.forward * _powerUp * y * -1f;
+            _forceVec += Vector3.up * _powerUp * _convertUp;
+            _forceVec += Vector3.forward * _powerUp * _convertForward * -1f;
             _forceVec += Vector3.right * _powerSide;
             
             _currentBall.GetComponent<Rigidbody>().AddForce(_forceVec);
