@@ -1,4 +1,4 @@
-// The gameplay's jobs (gameEngine2, basketCount, touchGround, stopBall, touchG).
+// The gameplay scene's scripts (gameEngine2, basketCount, touchGround, stopBall, touchG).
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

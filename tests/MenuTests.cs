@@ -1,4 +1,4 @@
-// The menu's jobs (firstGame).
+// The menu scene's script (firstGame).
 using UnityEngine;
 using Xunit;
 
